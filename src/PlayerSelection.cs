@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class PlayerSelection : MonoBehaviour
+{
+    public GameObject dailPlayerSelection;
+
+    public GameObject loading;
+    public void  PressPlayer(int levelNo)
+    {
+        // Hides the selection dialog and shows the loading panel in its place.
+        dailPlayerSelection.SetActive(false);
+        loading.SetActive(true);
+    }
+}
