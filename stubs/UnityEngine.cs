@@ -149,10 +149,9 @@ public class Collider : Component
     public Vector3 size = new(1, 1, 1);
     internal float Min(int i) => transform.position[i] - size[i] / 2;
     internal float Max(int i) => transform.position[i] + size[i] / 2;
-    internal bool Holds(Vector3 p) => Enumerable.Range(0, 3).All(i => Min(i) <= p[i] && p[i] <= Max(i));
     internal bool Overlaps(Collider o) => Enumerable.Range(0, 3).All(i => Min(i) < o.Max(i) && o.Min(i) < Max(i));
 
-    // Distance along the ray at which it enters the box, or infinity when it misses.
+    // Distance along the ray at which it enters the box: 0 when the box holds its origin, infinity on a miss.
     internal float Entry(Ray r)
     {
         float near = 0, far = float.PositiveInfinity;
@@ -171,7 +170,7 @@ public static class Physics
     public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
     {
         hitInfo = new RaycastHit();
-        hitInfo.collider = Colliders().Where(c => !c.Holds(ray.origin) && c.Entry(ray) <= maxDistance).MinBy(c => c.Entry(ray));
+        hitInfo.collider = Colliders().Select(c => (c, d: c.Entry(ray))).Where(h => h.d > 0 && h.d <= maxDistance).OrderBy(h => h.d).FirstOrDefault().c;
         return hitInfo.collider != null;
     }
 
@@ -180,10 +179,7 @@ public static class Physics
 
 public class Animator : Behaviour { }
 
-public class MeshRenderer : Component
-{
-    public bool enabled { get; set; } = true;
-}
+public class MeshRenderer : Behaviour { }
 
 public class Animation : Behaviour
 {
@@ -238,27 +234,23 @@ public static class Time
         SceneManager.Switch();
         deltaTime = seconds * timeScale;
         time += deltaTime;
-        bool any = true;
-        while (any)
+        var all = GameObject.All().Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
+        foreach (var b in all.Where(b => !b.awoken))
         {
-            any = false;
-            foreach (var b in Behaviours().Where(b => !b.awoken))
-            {
-                b.awoken = any = true;
-                b.Send("Awake");
-            }
-            foreach (var b in Behaviours().Where(b => b.awoken && !b.started && b.enabled))
-            {
-                b.started = any = true;
-                b.Send("Start");
-            }
+            b.awoken = true;
+            b.Send("Awake");
         }
-        foreach (var b in Behaviours().Where(b => b.started && b.enabled)) b.Send("Update");
+        foreach (var b in all.Where(b => !b.started && b.enabled))
+        {
+            b.started = true;
+            b.Send("Start");
+        }
+        foreach (var b in all.Where(b => b.enabled)) b.Send("Update");
         if (timeScale > 0)
             foreach (var c in routines.ToList().Where(c => c.owner.gameObject.activeInHierarchy && c.wakeAt <= time)) Step(c);
         var colliders = Physics.Colliders();
-        var now = new HashSet<(Collider, Collider)>(colliders.SelectMany(a => colliders.Where(b => a != b && a.Overlaps(b) && (a.isTrigger || b.isTrigger)), (a, b) => (a, b)));
-        foreach (var (a, b) in now.Where(p => !touching.Contains(p)))
+        var now = colliders.SelectMany(a => colliders.Where(b => a != b && (a.isTrigger || b.isTrigger) && a.Overlaps(b)).Select(b => (a, b))).ToHashSet();
+        foreach (var (a, b) in now.Except(touching))
             foreach (var m in a.gameObject.components.OfType<MonoBehaviour>()) m.Send("OnTriggerEnter", b);
         touching = now;
     }
@@ -269,9 +261,6 @@ public static class Time
         if (!c.routine.MoveNext()) routines.Remove(c);
         else if (c.routine.Current is WaitForSeconds w) c.wakeAt = time + w.seconds;
     }
-
-    static List<MonoBehaviour> Behaviours() =>
-        GameObject.All().Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
 }
 
 public static class Application
