@@ -23,6 +23,7 @@ public class Parachuite : MonoBehaviour
         {
             if (hit.collider.tag == "environment")
             {
+                DeployParachuite();
             }
         }
     }

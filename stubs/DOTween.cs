@@ -1,5 +1,4 @@
-// Stand-in for DOTween (DG.Tweening), which no registry here serves: only the fill tween that Loading
-// uses, run as a coroutine on the image in scaled time.
+// Stand-in for DOTween, which no registry here serves: only Loading's fill tween, as a coroutine.
 using System;
 using System.Collections;
 using UnityEngine;

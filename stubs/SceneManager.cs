@@ -1,5 +1,4 @@
-// Stand-in for Unity's scene manager: the host registers each scene's layout in `scenes`, and a load
-// switches scenes at the next Time.Frame.
+// Stand-in for Unity's scene manager; `scenes` holds the host's scene layouts.
 using System;
 using System.Collections.Generic;
 

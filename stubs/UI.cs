@@ -1,4 +1,4 @@
-// Stand-in for Unity's UI buttons and images: a click is the host calling onClick.Invoke().
+// Stand-in for Unity's UI buttons and images.
 namespace UnityEngine.Events
 {
     public delegate void UnityAction();

@@ -29,7 +29,7 @@ public class GameObject : Object
     public readonly Transform transform;
     internal readonly List<Component> components = new();
     public bool activeSelf { get; private set; } = true;
-    public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
+    public bool activeInHierarchy => activeSelf && (transform.parent?.gameObject.activeInHierarchy ?? true);
 
     public GameObject(string name)
     {
@@ -113,12 +113,14 @@ public class MonoBehaviour : Behaviour
         return c;
     }
 
-    public void Invoke(string methodName, float time) => StartCoroutine(InvokeLater(methodName, time));
-
-    IEnumerator InvokeLater(string methodName, float time)
+    public void Invoke(string methodName, float time)
     {
-        yield return new WaitForSeconds(time);
-        Send(methodName);
+        StartCoroutine(Later());
+        IEnumerator Later()
+        {
+            yield return new WaitForSeconds(time);
+            Send(methodName);
+        }
     }
 
     internal void Send(string message, params object[] args) =>
@@ -151,7 +153,7 @@ public class Collider : Component
     internal float Max(int i) => transform.position[i] + size[i] / 2;
     internal bool Overlaps(Collider o) => Enumerable.Range(0, 3).All(i => Min(i) < o.Max(i) && o.Min(i) < Max(i));
 
-    // Distance along the ray at which it enters the box: 0 when the box holds its origin, infinity on a miss.
+    // How far along the ray it enters the box: 0 from inside, infinity on a miss.
     internal float Entry(Ray r)
     {
         float near = 0, far = float.PositiveInfinity;

@@ -15,7 +15,7 @@ public class GameTests
         Time.timeScale = 1;
     }
 
-    // Runs typed lines as the example does and gives all that the game printed.
+    // All that the game printed while it ran these typed lines.
     static string Said(params string[] lines)
     {
         var output = new StringWriter();
@@ -140,6 +140,14 @@ public class GameTests
         Assert.Contains("Mission 2 Done", Said("destroy Enemy2"));
         Assert.Equal(5, Preferences.Instance.UnlockLevel);
         Assert.DoesNotContain("Done", Said("wait 1"));
+    }
+
+    [Fact]
+    public void TheParachuteOpensOnceWithinItsHeightAboveGroundTaggedEnvironment()
+    {
+        Open("GamePlay");
+        Assert.DoesNotContain("open", Said("wait 0.5", "move Supply -114.1 5 9.75"));
+        Assert.Equal(2, Said("move Supply 0 5 0", "move Supply 0 3 0").Split("plays animation open").Length);
     }
 
     [Fact]
